@@ -217,6 +217,8 @@ namespace TalreBex
 	TrayIcon.Click += new EventHandler(TrayIcon_Click);
 	hIcon = LoadIcon(GetModuleHandle(null), "#32512");
 	cbTrayIconShow_CheckStateChanged(null, null);
+	cbSystemVolume_CheckStateChanged(null, null);
+	cbNightMode_CheckStateChanged(null, null);
 	cbRandomRandom.Enabled = cbRandom.Checked;
 	nudNVoice.Enabled = !cbRandom.Checked;
 	lblNVoice.Enabled = nudNVoice.Enabled;
@@ -236,7 +238,7 @@ namespace TalreBex
 	if (!cbWriteToLog.Checked)
 	    return;
 
-	string LogFileName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\TalreBex.txt";
+	string LogFileName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "TalreBex.txt";
 
 	if (!File.Exists(LogFileName))
 	{
@@ -631,7 +633,7 @@ namespace TalreBex
    private void RegistryLoad()
    {
 	UInt32 UINT32Value = 999;
-	string AppDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+	string AppDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
 	/// first time
 	Registry.GetDWORDValue(Registry.HKCU, @"SOFTWARE\TalreBex", "IsSystemVolume", ref UINT32Value);
@@ -1044,7 +1046,7 @@ namespace TalreBex
 	DirectoryName = GetFullPath(e.Node);
    }
 
-   private const string ROOT = @"\";
+   private static readonly string ROOT = Path.DirectorySeparatorChar.ToString();
    private const string PLACEHOLDER = "*";
     #endregion
    // GetNumVoicesSet 
@@ -1261,6 +1263,17 @@ namespace TalreBex
 	ProcessStartInfo psi = new ProcessStartInfo();
 	psi.FileName = (sender as LinkLabel).Text;
 	psi.UseShellExecute = true;
+	ShellStart(psi);
+   }
+
+   // Mono 6.8 never hands a document or a link to xdg-open itself: name the opener here
+   private static void ShellStart(ProcessStartInfo psi)
+   {
+	if (Environment.OSVersion.Platform == PlatformID.Unix)
+	{
+	    psi.Arguments = "\"" + psi.FileName + "\"";
+	    psi.FileName = "xdg-open";
+	}
 	Process.Start(psi);
    }
 
@@ -1358,10 +1371,10 @@ namespace TalreBex
     private void miHelp_Click(object sender, EventArgs e)
     {
 	ProcessStartInfo psi = new ProcessStartInfo();
-	string AppDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-	psi.FileName = AppDir + "\\TalreBex.htm";
+	string AppDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+	psi.FileName = AppDir + Path.DirectorySeparatorChar + "TalreBex.htm";
 	psi.UseShellExecute = true;
-	Process.Start(psi);
+	ShellStart(psi);
     }
 
     private void cbWriteToLog_CheckStateChanged(object sender, EventArgs e)
@@ -1433,7 +1446,7 @@ namespace TalreBex
 	    if (dtTimeEvent <= CurrTime)
 		dtTimeEvent = dtTimeEvent.AddMinutes((int)interval);
 
-	    string AppDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+	    string AppDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 	    RunAppAtTime(AppDir + "\\bvtHook.exe", dtTimeEvent);
 
 	    dbgStr = "Z=" + dtTimeEvent.TimeOfDay.ToString();
@@ -1445,7 +1458,7 @@ namespace TalreBex
 	// Removes the scheduled wake up
 	public static IntPtr WakeDown()
 	{
-	    string AppDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+	    string AppDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 	    CE_NOTIFICATION_TRIGGER notificationTrigger = new CE_NOTIFICATION_TRIGGER();
 	    CE_USER_NOTIFICATION userNotification = new CE_USER_NOTIFICATION();
 	    notificationTrigger.Size = (uint)Marshal.SizeOf(notificationTrigger);
