@@ -72,10 +72,10 @@ namespace TalreBex.Tests
             return File.ReadAllLines(log).Where(l => l.StartsWith(prefix)).Select(l => l.Substring(prefix.Length)).ToArray();
         }
 
-        // The sound files played, by name
+        // The sound files played, by name ("… not found" where there was none)
         protected string[] Played()
         {
-            return Log("PlaySound ").Select(Path.GetFileNameWithoutExtension).ToArray();
+            return Log("PlaySound ").Select(l => Path.GetFileName(l).Replace(".wav", "")).ToArray();
         }
 
         public void Dispose()
@@ -86,7 +86,6 @@ namespace TalreBex.Tests
                 form.Hide();
                 form.Dispose();
             }
-            Environment.SetEnvironmentVariable("COREDLL_TIME", null);
             Directory.Delete(Dir, true);
         }
     }

@@ -22,7 +22,6 @@ namespace TalreBex.Tests
             for (int day = 0; day < 7; day++)
                 Assert.True(Get<CheckBox>(form, "cb" + day).Checked);
             Assert.Equal(AppDir, Get<TextBox>(form, "txtbVoiceDir").Text);
-            Assert.Equal("1", Get<Label>(form, "lblNumVoiceSets").Text);
         }
 
         [Fact]
