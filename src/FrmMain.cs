@@ -187,6 +187,7 @@ namespace TalreBex
    private IntPtr hIcon;
    private static DateTime dtTimeEvent;
    private string DS;
+   private Boolean bSecShown;
 
    /// Constructor
    public FrmMain()
@@ -1391,7 +1392,7 @@ namespace TalreBex
 
     private void tabAbout_DoubleClick(object sender, EventArgs e)
     {
-	lblSec.Visible = !lblSec.Visible;
+	lblSec.Visible = bSecShown = !bSecShown;
     }
 
   #region BVT_Wake

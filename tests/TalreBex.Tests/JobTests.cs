@@ -239,6 +239,20 @@ namespace TalreBex.Tests
             }
         }
 
+        [Fact]
+        public void AboutDoubleClickShowsThenHidesTheSeconds()
+        {
+            FrmMain form = Start();
+            TabControl tabs = Get<TabControl>(form, "tcSetup");
+            foreach (bool shown in new[] { true, false })
+            {
+                tabs.SelectedTab = Get<TabPage>(form, "tabAbout");
+                Call(tabs.SelectedTab, "OnDoubleClick", EventArgs.Empty);
+                tabs.SelectedTab = Get<TabPage>(form, "tabEvents");
+                Assert.Equal(shown, Get<Label>(form, "lblSec").Visible);
+            }
+        }
+
         private static string[] WaitForLines(string file, int count)
         {
             for (int i = 0; i < 100 && (!File.Exists(file) || File.ReadAllLines(file).Length < count); i++)
