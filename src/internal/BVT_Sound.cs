@@ -241,16 +241,16 @@ public class BVT_Sound
 	  switch (currMin)
 	  {
 	    case 1:	case 21: case 31: case 41: case 51:
-	     SoundAPIFunctions.PlaySound(VoiceDir + "\\" + NVoiceSet + "minuta", 0, 0);
+	     SoundAPIFunctions.PlaySound(VoiceDir + "\\" + NVoiceSet + "minuta.wav", 0, 0);
 	     break;
 	    case 2: case 3: case 4:    case 22: case 23: case 24:
 	    case 32: case 33: case 34:   case 42: case 43: case 44:
 	    case 52: case 53: case 54:
-	     SoundAPIFunctions.PlaySound(VoiceDir + "\\" + NVoiceSet + "minuty", 0, 0);
+	     SoundAPIFunctions.PlaySound(VoiceDir + "\\" + NVoiceSet + "minuty.wav", 0, 0);
 	     break;
 	    default:
 	     if (currMin != 0)
-	      SoundAPIFunctions.PlaySound(VoiceDir + "\\" + NVoiceSet + "minut", 0, 0);
+	      SoundAPIFunctions.PlaySound(VoiceDir + "\\" + NVoiceSet + "minut.wav", 0, 0);
 	     break;
 	  }
 	 }

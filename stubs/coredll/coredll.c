@@ -32,7 +32,7 @@ static void log_line(const char *fmt, ...)
 /* Device paths use '\'; this system uses '/'. */
 static char *local_path(const char *name)
 {
-	char *path = malloc(strlen(name) + 5), *p;
+	char *path = malloc(strlen(name) + 1), *p;
 	strcpy(path, name);
 	for (p = path; *p; p++)
 		if (*p == '\\')
@@ -394,14 +394,11 @@ static uint32_t volume = 0xFFFFFFFFu;
 
 BOOL PlaySound(const char *name, int module, int flags)
 {
-	char *path, *base;
+	char *path;
 	BOOL found;
 	if (!name)
 		return 0;
 	path = local_path(name);
-	base = strrchr(path, '/');
-	if (access(path, F_OK) != 0 && !strchr(base ? base : path, '.'))
-		strcat(path, ".wav");
 	found = access(path, R_OK) == 0;
 	log_line(found ? "PlaySound %s" : "PlaySound %s not found", path);
 	free(path);
