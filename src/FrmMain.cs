@@ -806,7 +806,7 @@ namespace TalreBex
 	}
 	catch
 	{
-	    this.cbRandomRandom.Capture = false;
+	    this.cbRandomRandom.Checked = false;
 	}
 
 	// IsRepeatEvery
@@ -817,7 +817,7 @@ namespace TalreBex
 	}
 	catch
 	{
-	    this.cbRandomRandom.Capture = false;
+	    this.cbRepeatEvery.Checked = false;
 	}
 
 	// Interval
@@ -1204,13 +1204,13 @@ namespace TalreBex
 
    private void btnCloseApp_Click(object sender, EventArgs e)
    {
-	Wake.WakeDown();
 	Close();
    }
 
    private void FrmMain_Closed(object sender, EventArgs e)
    {
 	RegistrySave();
+	Wake.WakeDown();
    }
 
    private void miMinimize_Click(object sender, EventArgs e)
