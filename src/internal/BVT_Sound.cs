@@ -78,8 +78,8 @@ public class BVT_Sound
    {
 	SystemTime st = new SystemTime();
     	SoundAPIFunctions.GetLocalTime(ref st);
-        int currSec, currMin;
-	currSec = st.Hour;
+        int currHour, currMin;
+	currHour = st.Hour;
         currMin = st.Minute;
 	Random objRandom;
 	//------------
@@ -112,12 +112,12 @@ public class BVT_Sound
 	 }
 	  
         // hours
-	if (currSec < 20)
-	    SoundAPIFunctions.PlaySound(VoiceDir + @"\" + NVoiceSet + currSec.ToString() + ".wav", 0, 0);  //blocked
+	if (currHour < 20)
+	    SoundAPIFunctions.PlaySound(VoiceDir + @"\" + NVoiceSet + currHour.ToString() + ".wav", 0, 0);  //blocked
 	else
 	  {
 	    SoundAPIFunctions.PlaySound(VoiceDir + "\\" + NVoiceSet + "20.wav", 0, 0);  //blocked
-            if (currSec>20)
+            if (currHour>20)
 	     {
 	      if (IsRandom)
 	      {
@@ -127,7 +127,7 @@ public class BVT_Sound
                   NVoiceSet = NVoiceSet[NVoiceSet.Length - 7] + "_";
 	        }
 	      }
-	      SoundAPIFunctions.PlaySound(VoiceDir + "\\" + NVoiceSet + (currSec % 10).ToString() + ".wav", 0, 0);  //blocked
+	      SoundAPIFunctions.PlaySound(VoiceDir + "\\" + NVoiceSet + (currHour % 10).ToString() + ".wav", 0, 0);  //blocked
             }
 	  }
 	if (IsPlayHMR)
@@ -141,9 +141,9 @@ public class BVT_Sound
 	    }
 	  }
 	  //hours
-	  if ((currSec == 0) || ((currSec >= 5) && (currSec <= 20)))
+	  if ((currHour == 0) || ((currHour >= 5) && (currHour <= 20)))
 	    SoundAPIFunctions.PlaySound(VoiceDir + "\\" + NVoiceSet + "Chasov.wav", 0, 0);
-	  else if ((currSec == 1) || (currSec == 21))
+	  else if ((currHour == 1) || (currHour == 21))
 	    SoundAPIFunctions.PlaySound(VoiceDir + "\\" + NVoiceSet + "Chas.wav", 0, 0);
 	  else
 	    SoundAPIFunctions.PlaySound(VoiceDir + "\\" + NVoiceSet + "Chasa.wav", 0, 0);
