@@ -5,7 +5,7 @@ namespace TalreBex
 {
     internal static class Program
     {
-        // 프로그램 시작
+        // Program start
         [MTAThread]
         static void Main()
         {
