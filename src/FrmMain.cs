@@ -258,7 +258,7 @@ namespace TalreBex
 	    str = new UTF8Encoding(true).GetBytes(DateTime.Now.ToString() + ";" + AddStr);
 	    fs.Seek(fs.Length, SeekOrigin.Begin);
 	    fs.Write(str, 0, str.Length);
-	    fs.WriteByte((12 - 2));
+	    fs.WriteByte((byte)'\n');
 	    fs.Close();
 	}
    }
@@ -734,9 +734,9 @@ namespace TalreBex
 	try
 	{
 	    Registry.GetDWORDValue(Registry.HKCU, @"SOFTWARE\TalreBex", "FromH", ref UINT32Value);
-	    this.dtpFromTime.Value = this.dtpFromTime.Value.AddHours((double)UINT32Value);
+	    this.dtpFromTime.Value = this.dtpFromTime.Value.AddHours(UINT32Value);
 	    Registry.GetDWORDValue(Registry.HKCU, @"SOFTWARE\TalreBex", "FromMin", ref UINT32Value);
-	    this.dtpFromTime.Value = this.dtpFromTime.Value.AddMinutes((double)UINT32Value);
+	    this.dtpFromTime.Value = this.dtpFromTime.Value.AddMinutes(UINT32Value);
 	}
 	catch
 	{
@@ -746,9 +746,9 @@ namespace TalreBex
 	try
 	{
 	    Registry.GetDWORDValue(Registry.HKCU, @"SOFTWARE\TalreBex", "ToH", ref UINT32Value);
-	    this.dtpToTime.Value = this.dtpToTime.Value.AddHours((double)UINT32Value);
+	    this.dtpToTime.Value = this.dtpToTime.Value.AddHours(UINT32Value);
 	    Registry.GetDWORDValue(Registry.HKCU, @"SOFTWARE\TalreBex", "ToMin", ref UINT32Value);
-	    this.dtpToTime.Value = this.dtpToTime.Value.AddMinutes((double)UINT32Value);
+	    this.dtpToTime.Value = this.dtpToTime.Value.AddMinutes(UINT32Value);
 	}
 	catch
 	{
@@ -1226,7 +1226,7 @@ namespace TalreBex
 
 	UInt32 fm = (UInt32)(this.dtpFromTime.Value.Hour * 60 + this.dtpFromTime.Value.Minute);
 	UInt32 to = (UInt32)(this.dtpToTime.Value.Hour * 60 + this.dtpToTime.Value.Minute);
-	int curr = ((int)CurrTime.Hour) * 60 + ((int)CurrTime.Minute);
+	int curr = CurrTime.Hour * 60 + CurrTime.Minute;
 	UInt32 smaller_number = Math.Min(fm, to);
 	UInt32 bigger_number = Math.Max(fm, to);
 	Boolean IsNightMode = ((curr <= (int)bigger_number) && !(curr < (int)smaller_number));
