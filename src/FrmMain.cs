@@ -1122,10 +1122,10 @@ namespace TalreBex
 	    try
 	    {
 		// LetDown LED
-		if (cbLedsOn.Checked && LedOnOff((int)nudLeds.Value, 1))
+		if (cbLedsOn.Checked && LedOnOff((int)nudLeds.Value, (int)Status.ON))
 		{
 		    System.Threading.Thread.Sleep((int)nudLedsDuration.Value);
-		    LedOnOff((int)nudLeds.Value, 0);
+		    LedOnOff((int)nudLeds.Value, (int)Status.OFF);
 		}
 
 		// SetVolume
